@@ -1,4 +1,3 @@
-using CountdownAnniversary.Messager;
 using CountdownAnniversary.Model;
 using CountdownAnniversary.Properties;
 using CountdownAnniversary.SqlLiteModel;
@@ -7,7 +6,11 @@ using CountdownAnniversary.Views;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using Microsoft.Win32;
+using Newtonsoft.Json;
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -15,6 +18,25 @@ namespace CountdownAnniversary.ViewModel
 {
     public partial class MainWindowViewModel : ViewModelBase
     {
+        /// <summary>
+        /// 加载
+        /// </summary>
+        private void Loaded()
+        {
+            // Saved events come first, newest first, then the built-in ones in the current
+            // language, or in en-US when they have no text for it.
+            foreach (AnniversaryDetail detail in DBContextService.Instance.AnniversaryDetails.OrderByDescending(a => a.CreatTime))
+            {
+                Anniversaries.Add(new Anniversary() { Guid = detail.Guid, Name = detail.Name, Date = detail.Date, Describe = detail.Describe, ImageBase64 = detail.ImageBase64 });
+            }
+            string language = SettingService.Instance.Language ?? "en-US";
+            var builtIns = JsonConvert.DeserializeObject<IEnumerable<BuiltInAnniversary>>(Encoding.UTF8.GetString(Resources.BuiltInAnniversary));
+            foreach (BuiltInAnniversary builtIn in builtIns)
+            {
+                AnniversaryInformationModel information = builtIn.MultiLanguageDictionary.ContainsKey(language) ? builtIn.MultiLanguageDictionary[language] : builtIn.MultiLanguageDictionary["en-US"];
+                Anniversaries.Add(new Anniversary() { Guid = builtIn.Guid, Name = information.Name, Date = builtIn.Date, Describe = information.Describe, ImageBase64 = builtIn.ImageBase64, IsBuiltIn = true });
+            }
+        }
         /// <summary>
         /// 切换到正常视图
         /// </summary>

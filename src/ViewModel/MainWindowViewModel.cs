@@ -1,6 +1,5 @@
 using CountdownAnniversary.Enums;
 using CountdownAnniversary.Model;
-using CountdownAnniversary.ViewModel.CommandHelper;
 using CountdownAnniversary.Views;
 
 using GalaSoft.MvvmLight;
