@@ -154,10 +154,10 @@ namespace CountdownAnniversary.Utils
                 // Products.json is read from the application folder. Every entry needs an en-US
                 // text, which is used when the current language is missing.
                 var products = JsonConvert.DeserializeObject<IEnumerable<ProductModel>>(File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "\\Products.json"));
-                // Captions use the language in effect when loading starts.
-                string language = SettingService.Instance.Language;
                 foreach (ProductModel product in products)
                 {
+                    // Each product uses the language in effect when it is read.
+                    string language = SettingService.Instance.Language;
                     if (product.MultiLanguageDictionary.ContainsKey(language))
                     {
                         //根据语言选择产品描述                        
@@ -188,21 +188,20 @@ namespace CountdownAnniversary.Utils
         }
         private void LanguageChangedEventHandler(string region)
         {
-            // Until at least one product has loaded, nothing is refreshed here, and that includes
-            // _language.
+            _language = region;
+            OnPropertyChanged("Developer");
+            OnPropertyChanged("WebSite");
+            OnPropertyChanged("Email");
+            OnPropertyChanged("Phone");
+            OnPropertyChanged("PrivacyPolicy");
+            // The _Value links depend on _language, so they are refreshed as well.
+            OnPropertyChanged("PrivacyPolicy_Value");
+            OnPropertyChanged("UserAgreement");
+            OnPropertyChanged("UserAgreement_Value");
+            OnPropertyChanged("OurProducts");
+            // Products not added yet take the new language in ProductsInitAsync.
             if (ProductsObservableCollection.Count > 0)
             {
-                _language = region;
-                OnPropertyChanged("Developer");
-                OnPropertyChanged("WebSite");
-                OnPropertyChanged("Email");
-                OnPropertyChanged("Phone");
-                OnPropertyChanged("PrivacyPolicy");
-                // The _Value links depend on _language, so they are refreshed as well.
-                OnPropertyChanged("PrivacyPolicy_Value");
-                OnPropertyChanged("UserAgreement");
-                OnPropertyChanged("UserAgreement_Value");
-                OnPropertyChanged("OurProducts");
                 foreach (ProductModel product in ProductsObservableCollection)
                 {
                     // Uses the same per-product fallback to en-US as ProductsInitAsync.
