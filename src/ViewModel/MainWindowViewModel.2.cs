@@ -66,7 +66,7 @@ namespace CountdownAnniversary.ViewModel
             {
                 vm.CurrentWindow = window;
                 vm.IsModify = false;
-                vm.OkAnniversaryEvent += (anniversary) =>
+                vm.OkAnniversaryEvent += async (anniversary) =>
                 {
                     
                     // Index 0 puts the newest event at the top of the list.
@@ -81,7 +81,7 @@ namespace CountdownAnniversary.ViewModel
                         ImageBase64 = anniversary.ImageBase64,
                         Describe = anniversary.Describe,
                     });
-                    DBContextService.Instance.SaveChangesAsync();
+                    await DBContextService.Instance.SaveChangesAsync();
                 };
             }
             
