@@ -129,8 +129,7 @@ namespace CountdownAnniversary.Utils
             {
                 // Split always yields at least one element, so "fr-FR" and "fr" both give "fr". A
                 // null lang lands in the catch and gives "en".
-                string intComponent = lang.Split('-')[0];
-                return intComponent;
+                return lang.Split('-')[0];
             }
             catch
             {

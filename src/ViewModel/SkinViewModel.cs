@@ -126,9 +126,8 @@ namespace CountdownAnniversary.ViewModel
         {
             // The resource holds a UTF-8 JSON array of ImageEntity, and only each Base64 field is
             // used.
-            string temp = Encoding.UTF8.GetString(Resources.SkinBackground);
-            var item = JsonConvert.DeserializeObject<IEnumerable<ImageEntity>>(temp);
-            foreach (ImageEntity ie in item.ToList())
+            var imageEntities = JsonConvert.DeserializeObject<IEnumerable<ImageEntity>>(Encoding.UTF8.GetString(Resources.SkinBackground));
+            foreach (ImageEntity ie in imageEntities.ToList())
             {
                 ImageBase64s.Add(ie.Base64);
             }
